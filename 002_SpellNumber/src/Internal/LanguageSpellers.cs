@@ -4,6 +4,112 @@ using System.Linq;
 
 namespace SpellNumber.Internal;
 
+/// <summary>English: short scale up to quintillion, hyphenated tens, no "and" inside a number.</summary>
+internal sealed class English : LanguageSpeller
+{
+    private static readonly string[] Units =
+        { "zero", "one", "two", "three", "four", "five", "six", "seven", "eight", "nine",
+          "ten", "eleven", "twelve", "thirteen", "fourteen", "fifteen", "sixteen", "seventeen", "eighteen", "nineteen" };
+    private static readonly string[] Tens =
+        { "", "", "twenty", "thirty", "forty", "fifty", "sixty", "seventy", "eighty", "ninety" };
+    /// <summary>Indexed by the group number from Groups.</summary>
+    private static readonly string[] Scales =
+        { "", "thousand", "million", "billion", "trillion", "quadrillion", "quintillion" };
+
+    public override string Minus => "minus";
+
+    public override string Connector => "and";
+
+    public override string Cardinal(ulong n, Gender gender, bool attributive)
+    {
+        if (n == 0) return "zero";
+        var groups = Groups(n);
+        var parts = new List<string>();
+        for (var g = groups.Length - 1; g >= 0; g--)
+        {
+            if (groups[g] > 0) parts.Add(Join(new[] { Below1000(groups[g]), Scales[g] }));
+        }
+        return Join(parts);
+    }
+
+    private static string Below1000(int n)
+    {
+        int h = n / 100, r = n % 100;
+        var parts = new List<string>();
+        if (h > 0) parts.Add(Units[h] + " hundred");
+        // 21 reads "twenty-one".
+        if (r > 0) parts.Add(r < 20 ? Units[r] : Tens[r / 10] + (r % 10 > 0 ? "-" + Units[r % 10] : ""));
+        return Join(parts);
+    }
+}
+
+/// <summary>Spanish: long scale (millón, billón, trillón), cien/ciento, uno/un/una agreement.</summary>
+internal sealed class Spanish : LanguageSpeller
+{
+    private static readonly string[] Units =
+        { "cero", "uno", "dos", "tres", "cuatro", "cinco", "seis", "siete", "ocho", "nueve",
+          "diez", "once", "doce", "trece", "catorce", "quince", "dieciséis", "diecisiete", "dieciocho", "diecinueve",
+          "veinte", "veintiuno", "veintidós", "veintitrés", "veinticuatro", "veinticinco", "veintiséis", "veintisiete", "veintiocho", "veintinueve" };
+    private static readonly string[] Tens =
+        { "", "", "veinte", "treinta", "cuarenta", "cincuenta", "sesenta", "setenta", "ochenta", "noventa" };
+    private static readonly string[] Hundreds =
+        { "", "ciento", "doscientos", "trescientos", "cuatrocientos", "quinientos", "seiscientos", "setecientos", "ochocientos", "novecientos" };
+    /// <summary>Indexed by the base-million chunk: 1 is 10^6, 2 is 10^12, 3 is 10^18.</summary>
+    private static readonly string[] ScaleOne = { "", "millón", "billón", "trillón" };
+    private static readonly string[] ScaleMany = { "", "millones", "billones", "trillones" };
+
+    public override string Minus => "menos";
+
+    public override string Connector => "con";
+
+    protected override string Of(string noun) => "de";
+
+    public override string Cardinal(ulong n, Gender gender, bool attributive)
+    {
+        if (n == 0) return "cero";
+        var parts = new List<string>();
+        var chunk = 0;
+        // Chunks of six digits, least significant first; the scale words are masculine and take
+        // "un": "un millón", "veintiún millones".
+        for (var t = n / 1_000_000; t > 0; t /= 1_000_000)
+        {
+            var v = (int)(t % 1_000_000);
+            chunk++;
+            if (v > 0) parts.Insert(0, Below1000000(v, false, true) + " " + (v == 1 ? ScaleOne[chunk] : ScaleMany[chunk]));
+        }
+        parts.Add(Below1000000((int)(n % 1_000_000), gender == Gender.Feminine, attributive));
+        return Join(parts);
+    }
+
+    /// <summary>short is true where "uno" shortens to "un": before a noun or "mil".</summary>
+    private static string Below1000000(int n, bool fem, bool shortOne)
+    {
+        int thousands = n / 1000;
+        var parts = new List<string>();
+        if (thousands == 1) parts.Add("mil");
+        else if (thousands > 1) parts.Add(Below1000(thousands, fem, true) + " mil");
+        if (n % 1000 > 0) parts.Add(Below1000(n % 1000, fem, shortOne));
+        return Join(parts);
+    }
+
+    private static string Below1000(int n, bool fem, bool shortOne)
+    {
+        // Exactly 100 reads "cien"; 101–199 use "ciento".
+        if (n == 100) return "cien";
+        int h = n / 100, r = n % 100;
+        var parts = new List<string> { fem && h > 1 ? Hundreds[h].Replace("ientos", "ientas") : Hundreds[h] };
+        if (r > 0)
+        {
+            var one = fem ? "una" : shortOne ? "un" : "uno";
+            if (r == 1) parts.Add(one);
+            else if (r == 21) parts.Add(fem ? "veintiuna" : shortOne ? "veintiún" : "veintiuno");
+            else if (r < 30) parts.Add(Units[r]);
+            else parts.Add(Tens[r / 10] + (r % 10 == 0 ? "" : " y " + (r % 10 == 1 ? one : Units[r % 10])));
+        }
+        return Join(parts);
+    }
+}
+
 /// <summary>French: 70-79 = soixante-dix…, 80-99 = quatre-vingt(s)…, milliard for 10⁹.</summary>
 internal sealed class French : LanguageSpeller
 {
@@ -443,5 +549,96 @@ internal sealed class Polish : LanguageSpeller
         // Only 2 has a feminine form here.
         if (r > 0) parts.Add(r == 2 && gender == Gender.Feminine ? "dwie" : Units[r]);
         return Join(parts);
+    }
+}
+
+/// <summary>German: one word below a million, "eins"/"ein"/"eine", Million/Milliarde scales with plural -en.</summary>
+internal sealed class German : LanguageSpeller
+{
+    private static readonly string[] Units =
+        { "null", "eins", "zwei", "drei", "vier", "fünf", "sechs", "sieben", "acht", "neun",
+          "zehn", "elf", "zwölf", "dreizehn", "vierzehn", "fünfzehn", "sechzehn", "siebzehn", "achtzehn", "neunzehn" };
+    private static readonly string[] Tens =
+        { "", "", "zwanzig", "dreißig", "vierzig", "fünfzig", "sechzig", "siebzig", "achtzig", "neunzig" };
+    /// <summary>Indexed by the group number from Groups. Indexes 0 and 1 are written as one word.</summary>
+    private static readonly string[] ScaleOne = { "", "", "Million", "Milliarde", "Billion", "Billiarde", "Trillion" };
+    private static readonly string[] ScaleMany = { "", "", "Millionen", "Milliarden", "Billionen", "Billiarden", "Trillionen" };
+
+    public override string Minus => "minus";
+
+    public override string Connector => "und";
+
+    public override string Cardinal(ulong n, Gender gender, bool attributive)
+    {
+        if (n == 0) return "null";
+        var groups = Groups(n);
+        var parts = new List<string>();
+        // The scale nouns are feminine: "eine Million", "einundzwanzig Millionen".
+        for (var g = groups.Length - 1; g >= 2; g--)
+        {
+            var v = groups[g];
+            if (v > 0) parts.Add(Below1000(v, "eine") + " " + (v == 1 ? ScaleOne[g] : ScaleMany[g]));
+        }
+        // A final 1 reads "eins" when counting, and "ein"/"eine" before a noun.
+        var one = !attributive ? "eins" : gender == Gender.Feminine ? "eine" : "ein";
+        var low = groups.Length > 1 && groups[1] > 0 ? Below1000(groups[1], "ein") + "tausend" : "";
+        if (groups[0] > 0) low += Below1000(groups[0], one);
+        parts.Add(low);
+        return Join(parts);
+    }
+
+    /// <summary>one is the word for a final 1.</summary>
+    private static string Below1000(int n, string one)
+    {
+        int h = n / 100, r = n % 100;
+        var s = h == 0 ? "" : (h == 1 ? "ein" : Units[h]) + "hundert";
+        if (r == 1) return s + one;
+        if (r < 20) return s + (r > 0 ? Units[r] : "");
+        // The unit comes first: 21 reads "einundzwanzig".
+        return s + (r % 10 == 0 ? "" : (r % 10 == 1 ? "ein" : Units[r % 10]) + "und") + Tens[r / 10];
+    }
+}
+
+/// <summary>Dutch: one word below a thousand, "tweeëntwintig", "duizend" apart, invariant miljoen/miljard scales.</summary>
+internal sealed class Dutch : LanguageSpeller
+{
+    private static readonly string[] Units =
+        { "nul", "een", "twee", "drie", "vier", "vijf", "zes", "zeven", "acht", "negen",
+          "tien", "elf", "twaalf", "dertien", "veertien", "vijftien", "zestien", "zeventien", "achttien", "negentien" };
+    private static readonly string[] Tens =
+        { "", "", "twintig", "dertig", "veertig", "vijftig", "zestig", "zeventig", "tachtig", "negentig" };
+    /// <summary>Indexed by the group number from Groups. Index 1 is never read because Cardinal handles "duizend" itself.</summary>
+    private static readonly string[] Scales = { "", "duizend", "miljoen", "miljard", "biljoen", "biljard", "triljoen" };
+
+    public override string Minus => "min";
+
+    public override string Connector => "en";
+
+    public override string Cardinal(ulong n, Gender gender, bool attributive)
+    {
+        if (n == 0) return "nul";
+        var groups = Groups(n);
+        var parts = new List<string>();
+        for (var g = groups.Length - 1; g >= 0; g--)
+        {
+            var v = groups[g];
+            if (v == 0) continue;
+            // "duizend" takes no "een" and joins its count: "tweeduizend".
+            if (g == 1) parts.Add(v == 1 ? "duizend" : Below1000(v) + "duizend");
+            else parts.Add(Join(new[] { Below1000(v), Scales[g] }));
+        }
+        return Join(parts);
+    }
+
+    private static string Below1000(int n)
+    {
+        int h = n / 100, r = n % 100;
+        // 100 reads "honderd", never "eenhonderd".
+        var s = h == 0 ? "" : (h == 1 ? "" : Units[h]) + "honderd";
+        if (r < 20) return s + (r > 0 ? Units[r] : "");
+        if (r % 10 == 0) return s + Tens[r / 10];
+        // The unit comes first, and "en" takes a diaeresis after an e: "tweeëntwintig".
+        var unit = Units[r % 10];
+        return s + unit + (unit.EndsWith("e") ? "ën" : "en") + Tens[r / 10];
     }
 }
