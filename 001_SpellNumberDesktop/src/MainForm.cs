@@ -485,7 +485,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         try
         {
             var money = _style.SelectedIndex == 1
-                ? CurrencyStyle.Cheque
+                ? CurrencyStyle.Fraction
                 : CurrencyStyle.Words;
             _amount.SetValue(Speller.ToCurrencyWords(parsed.Value, CurrencyCode, language, money));
         }

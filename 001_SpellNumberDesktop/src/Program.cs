@@ -4,6 +4,33 @@ using SpellNumber;
 
 namespace SpellNumber.Desktop;
 
+internal static class Program
+{
+    /// <summary>
+    /// Runs the window; when it closed to switch the UI language, opens a new one where it was,
+    /// with the same input.
+    /// </summary>
+    [STAThread]
+    private static void Main()
+    {
+        System.Windows.Forms.Application.EnableVisualStyles();
+        System.Windows.Forms.Application.SetCompatibleTextRenderingDefault(false);
+        var form = new MainForm();
+        System.Windows.Forms.Application.Run(form);
+        while (form.LanguageChanged)
+        {
+            var closed = form;
+            form = new MainForm(closed.LastInput)
+            {
+                StartPosition = System.Windows.Forms.FormStartPosition.Manual,
+                Bounds = closed.LastBounds,
+                WindowState = closed.LastState,
+            };
+            System.Windows.Forms.Application.Run(form);
+        }
+    }
+}
+
 /// <summary>
 /// Desktop persisted settings: last spelling language, currency, cheque style, and radix.
 /// Stored in %LocalAppData%\SpellNumber\settings.txt as simple key=value lines.
