@@ -81,7 +81,7 @@ internal sealed class Spanish : LanguageSpeller
         return Join(parts);
     }
 
-    /// <summary>short is true where "uno" shortens to "un": before a noun or "mil".</summary>
+    /// <summary>shortOne is true where "uno" shortens to "un": before a noun or "mil".</summary>
     private static string Below1000000(int n, bool fem, bool shortOne)
     {
         int thousands = n / 1000;
