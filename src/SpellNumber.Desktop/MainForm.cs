@@ -107,7 +107,7 @@ public sealed class MainForm : System.Windows.Forms.Form
 
     /// <summary>"1 250.50" in the current culture.</summary>
     private static string Example =>
-        new decimal(125050, 0, 0, false, 2).ToString("#,0.00", Culture);
+        1250.50m.ToString("#,0.00", Culture);
 
     // ===================================================================
 
@@ -453,10 +453,9 @@ public sealed class MainForm : System.Windows.Forms.Form
             return;
         }
 
-        decimal value = parsed.Value;
         // Up to ten fractional digits are shown without trailing zeros; for example 1250.5 reads
         // as "1,250.5" in an en-US culture.
-        var quantity = value.ToString("#,0.##########", Culture);
+        var quantity = parsed.Value.ToString("#,0.##########", Culture);
         _readAs.ForeColor = Theme.TextMuted;
         _readAs.Text = parsed.Kind switch
         {
