@@ -471,7 +471,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         var tooLarge = L.T("TooLarge", long.MaxValue.ToString("#,0", Culture));
 
         // 1. Spelled out in the chosen language.
-        var whole = parsed.IsWhole ? tooLarge : L.T("WholeOnly");
+        var basesMessage = parsed.IsWhole ? tooLarge : L.T("WholeOnly");
         string language = SpellLanguage;
         if (!parsed.IsWhole) _words.SetMessage(L.T("WholeOnlyWords"));
         else if (!parsed.FitsInt64) _words.SetMessage(tooLarge);
@@ -502,7 +502,7 @@ public sealed class MainForm : System.Windows.Forms.Form
         // 4-6. Binary, octal, hexadecimal.
         if (!parsed.FitsInt64)
         {
-            foreach (var c in new[] { _binary, _octal, _hex, _anyBase }) c.SetMessage(whole);
+            foreach (var c in new[] { _binary, _octal, _hex, _anyBase }) c.SetMessage(basesMessage);
         }
         else
         {
